@@ -661,7 +661,8 @@ internal sealed class _SmallBasicProgram
     }
     /// <summary>
     /// donothing is swapped in while a key is handled, so keys arriving meanwhile are dropped and
-    /// each press finishes its turn and step before the next. The handler is put back at the end.
+    /// each press finishes its turn and step before the next. The handler is put back at the end
+    /// while the race runs.
     /// </summary>
     internal static void onkeydown()
     {
@@ -669,19 +670,27 @@ internal sealed class _SmallBasicProgram
         key = global::Microsoft.SmallBasic.Library.GraphicsWindow.LastKey;
         // dir maps arrow-key names to absolute headings. Subtracting at_angle and normalizing
         // gives the turn. For example, Left (270) while facing 0 gives 270.
-        angle = (global::Microsoft.SmallBasic.Library.Primitive.GetArrayValue(dir, key) - at_angle);
-        math_adjustangle();
-        if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((angle != ((global::Microsoft.SmallBasic.Library.Primitive)0))))
+        // Other keys have no entry and do nothing.
+        if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((global::Microsoft.SmallBasic.Library.Primitive.GetArrayValue(dir, key) != ((global::Microsoft.SmallBasic.Library.Primitive)""))))
         {
-            at_turn();
+            angle = (global::Microsoft.SmallBasic.Library.Primitive.GetArrayValue(dir, key) - at_angle);
+            math_adjustangle();
+            if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((angle != ((global::Microsoft.SmallBasic.Library.Primitive)0))))
+            {
+                at_turn();
+            }
+            iswall2();
+            // A blocked key still turns the image, but pos2 changes only when the way ahead is open.
+            if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((bwall2 == ((global::Microsoft.SmallBasic.Library.Primitive)"False"))))
+            {
+                move2();
+            }
         }
-        iswall2();
-        // A blocked key still turns the image, but pos2 changes only when the way ahead is open.
-        if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((bwall2 == ((global::Microsoft.SmallBasic.Library.Primitive)"False"))))
+        // Once the race is over, solvemaze has swapped in donothing, and that stays.
+        if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(global::Microsoft.SmallBasic.Library.Primitive.op_And((pos != goal), (pos2 != goal))))
         {
-            move2();
+            global::Microsoft.SmallBasic.Library.GraphicsWindow.KeyDown += onkeydown;
         }
-        global::Microsoft.SmallBasic.Library.GraphicsWindow.KeyDown += onkeydown;
     }
     /// <summary>
     /// Runs the countdown: a tone, then red, yellow and green lights 1 s apart, each with a tone,

@@ -104,6 +104,23 @@ public sealed class GameTests : IClassFixture<GameSetUp>
             Game.WaitUntil(() => Game.Get("pos2").ToString() != "1", 5);
             Assert.Equal(eastOpen ? "2" : "21", Game.Get("pos2").ToString());
             Assert.Equal(eastOpen ? "90" : "180", Game.Get("at_angle").ToString());
+            Thread.Sleep(100);
+
+            // A key that is no arrow leaves the marker as it is.
+            Game.Press(Keys.Space);
+            Thread.Sleep(1000);
+            Assert.Equal(eastOpen ? "90" : "180", Game.Get("at_angle").ToString());
+
+            // The race ends while a key still turns the marker toward the border: keys stay off after it.
+            Game.Set("bwall2", "");
+            Game.Press(eastOpen ? Keys.Up : Keys.Left);
+            Game.Set("pos2", 239);
+            race.Join();
+            Game.WaitUntil(() => Game.Get("bwall2").ToString() == "True", 5);
+            Thread.Sleep(100);
+            Game.Press(eastOpen ? Keys.Left : Keys.Up);
+            Thread.Sleep(1000);
+            Assert.Equal(eastOpen ? "0" : "270", Game.Get("at_angle").ToString());
         }
         finally
         {
