@@ -842,16 +842,14 @@ internal sealed class _SmallBasicProgram
         _a = at_angle;
         while (true)
         {
-            global::Microsoft.SmallBasic.Library.Primitive current = _a;
-            global::Microsoft.SmallBasic.Library.Primitive target = angle;
             if (global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((sa < ((global::Microsoft.SmallBasic.Library.Primitive)0))))
             {
-                if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current >= target)))
+                if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((_a >= angle)))
                 {
                     break;
                 }
             }
-            else if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((current <= target)))
+            else if (!global::Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((_a <= angle)))
             {
                 break;
             }
